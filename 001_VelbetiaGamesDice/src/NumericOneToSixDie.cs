@@ -1,0 +1,25 @@
+namespace Velbetia.Games.Dice
+{
+    /// <summary>
+    /// Starts showing 6 before the first roll.
+    /// </summary>
+    public class NumericOneToSixDie : Die
+    {
+        public NumericOneToSixDie()
+            : base()
+        {
+            this._value = new DieValue(6);
+        }
+
+        #region Die Members
+
+        protected override DieValue GetNewRandomValue()
+        {
+            // Exclusive upper bound 7 gives faces 1 to 6.
+            int temp = _randomizer.Next(1, 7);
+
+            return new DieValue(temp);
+        }
+        #endregion
+    }
+}
