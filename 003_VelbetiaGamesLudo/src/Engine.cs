@@ -4,6 +4,7 @@ using System.Threading;
 
 using Velbetia.Games.Dice;
 using Velbetia.Games.Ludo.Model;
+using Action = Velbetia.Games.Ludo.Model.Action;
 
 namespace Velbetia.Games.Ludo
 {
@@ -111,6 +112,7 @@ namespace Velbetia.Games.Ludo
         public Engine(List<Player> players, GameOptions options)
         {
             _players = players;
+            _options = options;
             _numberOfPlayers = _players.Count;
             _currentPlayer = 0;
             _numericOneToSixDie = new NumericOneToSixDie();
@@ -190,7 +192,7 @@ namespace Velbetia.Games.Ludo
                         // for a selection when the list is not empty.
                         if (_lastResponse.MovablePieces.Count > 1)
                         {
-                            selectedPieceToMove = ComputerPlayer.MoveStrategyFactory.Instance.SelectPieceToMove(_lastResponse.MovablePieces);
+                            selectedPieceToMove = Model.ComputerPlayer.MoveStrategyFactory.Instance.SelectPieceToMove(_lastResponse.MovablePieces);
                         }
                         else
                         {
@@ -270,6 +272,14 @@ namespace Velbetia.Games.Ludo
                 _lastResponse = response;
 
                 OnPieceMoved(this, new ActionEventArgs(response));
+                if (response.PlayerWon != null)
+                {
+                    OnPlayerFinished(this, new ActionEventArgs(response));
+                }
+                if (AreAllFinished())
+                {
+                    OnGameOver(this, new ActionEventArgs(response));
+                }
                 return response;
             }
             else return null;
@@ -289,7 +299,7 @@ namespace Velbetia.Games.Ludo
 
                 // Recorded for NextPlayersTurn, which uses it to keep the turn with the same
                 // player.
-                if (_numericOneToSixDie.Value.Value == 6)
+                if ((int)_numericOneToSixDie.Value.Value == 6)
                     _lastRollWasSix = true;
                 else
                     _lastRollWasSix = false;

@@ -1,0 +1,6 @@
+namespace Velbetia.Games.Ludo.Model {
+	public enum PlayerType {
+		Human,
+		Computer
+	}
+}
