@@ -275,10 +275,10 @@ namespace Velbetia.Games.Ludo
                 if (response.PlayerWon != null)
                 {
                     OnPlayerFinished(this, new ActionEventArgs(response));
-                }
-                if (AreAllFinished())
-                {
-                    OnGameOver(this, new ActionEventArgs(response));
+                    if (AreAllFinished())
+                    {
+                        OnGameOver(this, new ActionEventArgs(response));
+                    }
                 }
                 return response;
             }

@@ -16,7 +16,7 @@ namespace Velbetia.Games.Ludo.Forms.Client
         {
             Text = "Ludo (Aero Glass)";
             DoubleBuffered = true;
-            Controls.Remove(board);
+            board.Dispose();
             // Handled before the board's own handler, which lays the board out in these bounds.
             SizeChanged += delegate { _boardGlass.Bounds = BoardArea(); };
             _boardGlass.AttachToForm(this);
