@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using System.Threading;
 
 using Velbetia.Games.Dice;
@@ -245,6 +246,7 @@ namespace Velbetia.Games.Ludo
         /// ball to move yourself.
         /// </summary>
         /// <param name="movablePiece"></param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public Response MovePiece(MoveablePiece movablePiece)
         {
             // Out of sequence calls return null and leave the state unchanged.
@@ -289,6 +291,7 @@ namespace Velbetia.Games.Ludo
         /// This rolls the die for the actual player
         /// </summary>
         /// <returns>This rolls the die for the actual player</returns>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public Response RollDie()
         {
             if ((_lastResponse != null) && (_lastResponse.NextAction == Action.RollDie))
