@@ -17,7 +17,7 @@ namespace Velbetia.Rendering
                 width = bounds.Width * (1f - 0.4f);
 
             // An empty string divides by 1 instead of 0. A zero-sized side still yields 0, which
-            // the Font constructor rejects.
+            // the Font constructor rejects, so DrawTextCentered draws nothing into empty bounds.
             return width / (text.Length > 0 ? text.Length : 1);
         }
 
@@ -40,6 +40,8 @@ namespace Velbetia.Rendering
 
         public static void DrawTextCentered(Graphics graphics, Brush brush, Font prototype, string text, RectangleF bounds)
         {
+            if (bounds.Width <= 0 || bounds.Height <= 0)
+                return;
             Font scaledFont = GetFontToFitStringInsideBounds(prototype, text, bounds);
             RectangleF drawBounds = new RectangleF();
             // Measurement is capped at the bounds' size, so the centring offsets below stay
@@ -48,6 +50,7 @@ namespace Velbetia.Rendering
             drawBounds.X = bounds.X + (bounds.Width / 2 - drawBounds.Width / 2);
             drawBounds.Y = bounds.Y + (bounds.Height / 2 - drawBounds.Height / 2);
             graphics.DrawString(text, scaledFont, brush, drawBounds);
+            scaledFont.Dispose();
         }
 
         public static void DrawTextCentered(Graphics graphics, Brush brush, Font prototype, string text, Rectangle bounds)
