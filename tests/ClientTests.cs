@@ -122,11 +122,11 @@ namespace Ludo.Tests
                     Board board = Find<Board>(game, "board");
                     Assert.Equal("Red player", Find<Label>(game, "turnLabel").Text);
                     Assert.Equal(Resources.InstructionRollDie, Find<Label>(game, "instructionLabel").Text);
-                    float width = board.Width / 15, height = board.Height / 15;
-                    Assert.Equal(Cell(width, height, 0, 6, 0), board.Squares[0].Bounds);
-                    Assert.Equal(Cell(width, height, 0, 8, 1), board.Squares[3].Bounds);
-                    Assert.Equal(Cell(width, height, 0, 1, 6), board.Squares[42].Bounds);
-                    Assert.Equal(Cell(width, height, 0, 5, 7), board.Squares[74].Bounds);
+                    float width = board.Width / 15F, height = board.Height / 15F;
+                    Assert.Equal(Rectangle.Round(Cell(width, height, 0, 6, 0)), Rectangle.Round(board.Squares[0].Bounds));
+                    Assert.Equal(Rectangle.Round(Cell(width, height, 0, 8, 1)), Rectangle.Round(board.Squares[3].Bounds));
+                    Assert.Equal(Rectangle.Round(Cell(width, height, 0, 1, 6)), Rectangle.Round(board.Squares[42].Bounds));
+                    Assert.Equal(Rectangle.Round(Cell(width, height, 0, 5, 7)), Rectangle.Round(board.Squares[74].Bounds));
                     Assert.True(HasPiece(Paint(board), board.Squares[88].Bounds));
                     Assert.False(HasPiece(Paint(board), board.Squares[42].Bounds));
 

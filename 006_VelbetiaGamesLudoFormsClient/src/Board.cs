@@ -308,7 +308,7 @@ namespace Velbetia.Games.Ludo.Forms.Client
         [ResourceCategory("AppearanceCategory")]//$NON-NLS-1$
         [ResourceDisplayName("DisplayNameGradientHighColor")]//$NON-NLS-1$
         [ResourceDescription("GradientHighColorDescription")]//$NON-NLS-1$
-        [DefaultValue(typeof(PureColor), "InactiveCaptionText")]
+        [DefaultValue(typeof(PureColor), "Window")]
         public PureColor GradientHighColor
         {
             get
@@ -334,7 +334,7 @@ namespace Velbetia.Games.Ludo.Forms.Client
         [ResourceCategory("AppearanceCategory")]//$NON-NLS-1$
         [ResourceDisplayName("DisplayNameGradientLowColor")]//$NON-NLS-1$
         [ResourceDescription("GradientLowColorDescription")]//$NON-NLS-1$
-        [DefaultValue(typeof(PureColor), "GradientActiveCaption")]
+        [DefaultValue(typeof(PureColor), "MenuBar")]
         public PureColor GradientLowColor
         {
             get
@@ -485,8 +485,8 @@ namespace Velbetia.Games.Ludo.Forms.Client
             #region Calculate square size.
             // 15 is the height of the board in squares.
             // 15 is the width of the board in squares.
-            SquareHeight = this.Bounds.Height / 15;
-            SquareWidth = this.Bounds.Width / 15;
+            SquareHeight = this.Bounds.Height / 15F;
+            SquareWidth = this.Bounds.Width / 15F;
 
             // Square 1 lies 6 squares from the left edge, on the top row.
             Square1Left = SquareWidth * 6;

@@ -343,7 +343,7 @@ namespace Velbetia.Games.Ludo.Forms.Client
         /// Color to use the most to the down in the gradient.
         /// </summary>
         /// <value>New value of the top color.</value>
-        [DefaultValue(typeof(System.Drawing.Color), "InactiveCaptionText")]
+        [DefaultValue(typeof(System.Drawing.Color), "Window")]
         [ResourceCategory("AppearanceCategory"), ResourceDescription("GradientHighColorDescription"), ResourceDisplayName("DisplayNameGradientHighColor")]
         public System.Drawing.Color GradientHighColor
         {
@@ -363,7 +363,7 @@ namespace Velbetia.Games.Ludo.Forms.Client
         /// Color to use the most to the left in the gradient.
         /// </summary>
         /// <value>New value of the left color.</value>
-        [DefaultValue(typeof(System.Drawing.Color), "GradientActiveCaption")]
+        [DefaultValue(typeof(System.Drawing.Color), "MenuBar")]
         [ResourceCategory("AppearanceCategory"), ResourceDescription("GradientLowColorDescription"), ResourceDisplayName("DisplayNameGradientLowColor")]
         public System.Drawing.Color GradientLowColor
         {
@@ -576,13 +576,13 @@ namespace Velbetia.Games.Ludo.Forms.Client
         private void CalculateBoardSize()
         {
             //Size changed in regards to the resizement of the form.
-            SquareHeight = Bounds.Height / 15;
-            SquareWidth = Bounds.Width / 15;
+            SquareHeight = Bounds.Height / 15F;
+            SquareWidth = Bounds.Width / 15F;
             // Square 1 sits in column 6 of the 15 columns, so its left edge is six square widths
             // from the left; with 33 pixel squares that is 198.
-            Square1Left = SquareWidth * 6;
-            // Square1Top uses Bounds.Top, but Square1Left does not add Bounds.Left, so the track
-            // only lines up with the gradient background while Bounds.Left is zero.
+            Square1Left = Bounds.Left + SquareWidth * 6;
+            // Like Square1Left, Square1Top is offset by the bounds, so the track lines up with the
+            // gradient background wherever the board is placed.
             Square1Top = Bounds.Top;
 
             ColoredHouseHeight = SquareHeight;
@@ -766,11 +766,11 @@ namespace Velbetia.Games.Ludo.Forms.Client
                     // later in the loop than 76 to 87, but those do not use it, and 90 and 91 are
                     // placed after 88 and 89.
                     case 88:
-                        rect.X = HouseWidth;
+                        rect.X = Bounds.Left + HouseWidth;
                         rect.Y = HouseHeight + _squares[0].Bounds.Y + SquareHeight + BetweenSquaresInHouseHeight;
                         break;
                     case 89:
-                        rect.X = HouseWidth;
+                        rect.X = Bounds.Left + HouseWidth;
                         rect.Y = HouseHeight + _squares[0].Bounds.Y;
                         break;
                     case 90:
@@ -816,11 +816,11 @@ namespace Velbetia.Games.Ludo.Forms.Client
                     // Squares 84 to 87 read squares 82 and 83, which this loop has already placed
                     // by the time it reaches 84.
                     case 84:
-                        rect.X = HouseWidth + SquareWidth + BetweenSquaresInHouseWidth;
+                        rect.X = Bounds.Left + HouseWidth + SquareWidth + BetweenSquaresInHouseWidth;
                         rect.Y = _squares[83].Bounds.Y;
                         break;
                     case 85:
-                        rect.X = HouseWidth;
+                        rect.X = Bounds.Left + HouseWidth;
                         rect.Y = _squares[84].Bounds.Y;
                         break;
                     case 86:

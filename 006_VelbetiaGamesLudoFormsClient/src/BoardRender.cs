@@ -95,13 +95,15 @@ namespace Velbetia.Games.Ludo.Forms.Client
             if (DisplayRectangle.Height > 0 && DisplayRectangle.Width > 0)
             {
                 base.Render(e);
-                // A new brush is made on every paint without the previous one being disposed.
+                // A new brush is made on every paint; CreateForeBrush disposes the previous one.
                 CreateForeBrush();                
             }
         }
 
         protected virtual void CreateForeBrush()
         {
+            if (_foreBrush != null)
+                _foreBrush.Dispose();
             // When disabled, the fore colour is ignored and the system gray text colour is used.
             if (Enabled)
             {

@@ -230,6 +230,7 @@ namespace Velbetia.Games.Ludo.Forms.Client
                 // The brush comes from CreateBackBrush just above, so the gradient uses the
                 // current DisplayRectangle.
                 e.Graphics.FillPath( BackBrush, path );
+                path.Dispose();
 				}
 
 			/*

@@ -142,8 +142,9 @@ namespace Velbetia.Games.Ludo.Forms.Client
                 // A single piece shows no number; two stacked pieces show "2" centred on the disc.
                 if (Pieces.Count > 1)
                 {
-                	// A new Font is made on every paint here and is never disposed.
-                	StringRendering.DrawTextCentered(e.Graphics, Brushes.Black, new Font("Sans Serif", 10), Pieces.Count.ToString(), PieceBounds);
+                	// A new Font is made on every paint here and disposed after drawing.
+                	using (Font font = new Font("Sans Serif", 10))
+                		StringRendering.DrawTextCentered(e.Graphics, Brushes.Black, font, Pieces.Count.ToString(), PieceBounds);
                 }
             }
             
