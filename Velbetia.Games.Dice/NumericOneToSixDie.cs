@@ -16,9 +16,7 @@ namespace Velbetia.Games.Dice
         protected override DieValue GetNewRandomValue()
         {
             // Exclusive upper bound 7 gives faces 1 to 6.
-            int temp = _randomizer.Next(1, 7);
-
-            return new DieValue(temp);
+            return new DieValue(_randomizer.Next(1, 7));
         }
         #endregion
     }

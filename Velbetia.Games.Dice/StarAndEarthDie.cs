@@ -16,12 +16,12 @@ namespace Velbetia.Games.Dice
 
         protected override DieValue GetNewRandomValue()
         {
-            // Next's upper bound is exclusive, so temp is 1 to 6, one equally likely number per
+            // Next's upper bound is exclusive, so roll is 1 to 6, one equally likely number per
             // face.
-            int temp = _randomizer.Next(1, 7);
+            int roll = _randomizer.Next(1, 7);
             StarAndEarthValues newValue = StarAndEarthValues.Earth;
 
-            switch (temp)
+            switch (roll)
             {
                 case 1:
                     newValue = StarAndEarthValues.Star;

@@ -16,11 +16,11 @@ namespace Velbetia.Games.Dice.Generic
 
         protected override DieValue<StarAndEarthValues> GetNewRandomValue()
         {
-            // Upper bound 7 is exclusive, so temp ranges over 1 to 6 with equal chance.
-            int temp = _randomizer.Next(1, 7);
+            // Upper bound 7 is exclusive, so roll ranges over 1 to 6 with equal chance.
+            int roll = _randomizer.Next(1, 7);
             StarAndEarthValues newValue = StarAndEarthValues.Earth;
 
-            switch (temp)
+            switch (roll)
             {
                 case 1:
                     newValue = StarAndEarthValues.Star;

@@ -18,9 +18,7 @@ namespace Velbetia.Games.Dice.Generic
         protected override DieValue<int> GetNewRandomValue()
         {
             // Next(1, 7) yields 1 to 6 because the upper bound is exclusive.
-            int temp = _randomizer.Next(1, 7);
-
-            return new DieValue<int>(temp);
+            return new DieValue<int>(_randomizer.Next(1, 7));
         }
         #endregion
     }
