@@ -74,7 +74,7 @@ namespace Velbetia.Games.Ludo
         }
         #endregion
 
-        #region Poperties
+        #region Properties
         public GameOptions Options
         {
             get { return _options; }
@@ -134,13 +134,13 @@ namespace Velbetia.Games.Ludo
         /// </summary>
         public void StartGame()
         {
-            bool firstPlayerIsComputer = false;
+            bool anyPlayerIsComputer = false;
 
             foreach (Player p in _players)
             {
                 if (p.Type == PlayerType.Computer)
                 {
-                    firstPlayerIsComputer = true;
+                    anyPlayerIsComputer = true;
                 }
             }
 
@@ -148,7 +148,7 @@ namespace Velbetia.Games.Ludo
             // roll.
             this.OnDieRolled(this, new ActionEventArgs(_lastResponse));
 
-            if (firstPlayerIsComputer)
+            if (anyPlayerIsComputer)
             {
                 _worker.RunWorkerAsync();
             }
@@ -182,7 +182,7 @@ namespace Velbetia.Games.Ludo
                 {
                     if (_lastResponse.NextAction == Action.RollDie)
                     {
-                        Response rollDieResponse = RollDie();
+                        RollDie();
                     }
                     else if (_lastResponse.NextAction == Action.SelectPiece)
                     {
@@ -253,7 +253,7 @@ namespace Velbetia.Games.Ludo
             if ((_lastResponse != null) && (_lastResponse.NextAction == Action.SelectPiece))
             {
                 Response response = new Response();
-                List<MoveablePiece> hittedPieces = _board.MovePiece(movablePiece);
+                _board.MovePiece(movablePiece);
                 
                 response.MovablePieces.Add(movablePiece);
 
@@ -343,11 +343,11 @@ namespace Velbetia.Games.Ludo
             // After a six the current player stays, even if that player has just won.
             if (!_lastRollWasSix)
             {
-                bool foundNextPlayerWhoDidntWon = true;
+                bool lookingForNextPlayer = true;
                 // Caps the search at four steps so it ends even when every player has won. With
                 // four players, after four steps it is back at the starting player.
                 int i = 0;
-                while (foundNextPlayerWhoDidntWon)
+                while (lookingForNextPlayer)
                 {
                     _currentPlayer++;
 
@@ -357,12 +357,12 @@ namespace Velbetia.Games.Ludo
                     }
                     if (!_players[_currentPlayer].HasWon)
                     {
-                        foundNextPlayerWhoDidntWon = false;
+                        lookingForNextPlayer = false;
                     }
                     i++;
                     if (i >= 4)
                     {
-                        foundNextPlayerWhoDidntWon = false;
+                        lookingForNextPlayer = false;
                     }
                 }
             }
