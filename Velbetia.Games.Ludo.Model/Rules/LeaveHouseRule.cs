@@ -7,7 +7,7 @@ namespace Velbetia.Games.Ludo.Model.Rules {
 	/// A piece in its house leaves onto its start square on a six.
 	/// </summary>
 	public class LeaveHouseRule : Rule {
-		protected override void SetExludesRules() { }
+		protected override void SetExcludesRules() { }
 		protected override void SetExcludedByRules() { }
 
 		public override List<MoveablePiece> GetPossibleMoves(Die die, Piece piece) {

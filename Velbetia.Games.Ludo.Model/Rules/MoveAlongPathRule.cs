@@ -8,7 +8,7 @@ namespace Velbetia.Games.Ludo.Model.Rules {
 	/// past its goal.
 	/// </summary>
 	public class MoveAlongPathRule : Rule {
-		protected override void SetExludesRules() { }
+		protected override void SetExcludesRules() { }
 		protected override void SetExcludedByRules() { }
 
 		public override List<MoveablePiece> GetPossibleMoves(Die die, Piece piece) {

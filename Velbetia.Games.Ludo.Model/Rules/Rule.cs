@@ -15,14 +15,14 @@ namespace Velbetia.Games.Ludo.Model.Rules {
 			// Overrides run before the subclass constructor body, so they must not rely on fields
 			// it sets.
 			SetExcludedByRules();
-			SetExludesRules();
+			SetExcludesRules();
 		}
 
 		public bool Enabled { get { return _enabled; } set { _enabled = value; } }
 		public List<Rule> ExcludedByRules { get { return _excludedByRules; } }
 		public List<Rule> ExcludesRules { get { return _excludesRules; } }
 
-		protected abstract void SetExludesRules();
+		protected abstract void SetExcludesRules();
 		protected abstract void SetExcludedByRules();
 		public abstract List<MoveablePiece> GetPossibleMoves(Die die, Piece piece);
 	}
