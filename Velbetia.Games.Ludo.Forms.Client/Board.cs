@@ -516,7 +516,6 @@ namespace Velbetia.Games.Ludo.Forms.Client
             // Adjust square bounds properly.
             for (int i = 0; i < _board.Squares.Count; i++)
             {
-                Model.Square s = _board.Squares[i];
                 SquareRender render = _squares[i];
                 RectangleF r = new RectangleF();
                 // Any index not listed in the switch keeps the default X and Y of 0, so that
@@ -836,8 +835,7 @@ namespace Velbetia.Games.Ludo.Forms.Client
             // being torn down.
             if (Disposing) return;
             base.OnPaint(e);
-            Rectangle boardRectangle = new Rectangle(0, 0, Width, Height);
-            BoardRender.DisplayRectangle = boardRectangle;
+            BoardRender.DisplayRectangle = new Rectangle(0, 0, Width, Height);
             BoardRender.Render(e);
 
             RedHouseRender.Render(e);

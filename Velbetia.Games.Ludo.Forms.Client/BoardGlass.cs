@@ -499,8 +499,7 @@ namespace Velbetia.Games.Ludo.Forms.Client
             {
                 // BoardRender is given the current bounds on every paint, so the background always
                 // follows the latest size.
-                Rectangle rect = new Rectangle(this.Bounds.Left, this.Bounds.Top, this.Bounds.Width, this.Bounds.Height);
-                BoardRender.DisplayRectangle = rect;
+                BoardRender.DisplayRectangle = Bounds;
                 BoardRender.Render(e);
 
                 // The draw order decides what lies on top: background and border first, then
@@ -613,7 +612,6 @@ namespace Velbetia.Games.Ludo.Forms.Client
             // square, in the same order, which InitializeBoard sets up.
             for (int sNumber = 0; sNumber < _board.Squares.Count; sNumber++)
             {
-                Square square = _board.Squares[sNumber];
                 SquareRender render = _squares[sNumber];
 
                 RectangleF rect = new RectangleF();
