@@ -155,10 +155,10 @@ namespace Velbetia.Games.Ludo.Forms.Client
 
             System.Drawing.RectangleF rect =
 				new System.Drawing.RectangleF(
-					(float)( DisplayRectangle.Left ),
-					(float)( DisplayRectangle.Top ),
-					(float)( DisplayRectangle.Width ),
-					(float)( DisplayRectangle.Height ) );
+					DisplayRectangle.Left,
+					DisplayRectangle.Top,
+					DisplayRectangle.Width,
+					DisplayRectangle.Height );
 
             // The tip of the triangle is the midpoint of the side opposite the base. For West and
             // rect (0, 0, 40, 30), the tip is (40, 15).
@@ -244,11 +244,10 @@ namespace Velbetia.Games.Ludo.Forms.Client
 
                 // The pen width is Border.Top in pixels. For example, Border(1) gives a 1-pixel
                 // outline.
-                System.Drawing.Pen pen = new System.Drawing.Pen(_adjustedBorderColorTop, (float)(_border.Top));
+                System.Drawing.Pen pen = new System.Drawing.Pen(_adjustedBorderColorTop, _border.Top);
 
                 try
                     {
-                    float topBorder = 0;
                     // The tip is computed again in float from DisplayRectangle, so an odd height
                     // such as 31 puts the West tip at Y + 15.5.
                     System.Drawing.PointF goalRenderPointOuter = new System.Drawing.PointF(0.0f, 0.0f);
@@ -259,12 +258,12 @@ namespace Velbetia.Games.Ludo.Forms.Client
                             goalRenderPointOuter = new System.Drawing.PointF(DisplayRectangle.Left + DisplayRectangle.Width,
                                 DisplayRectangle.Y + DisplayRectangle.Height/2f);
 
-                            e.Graphics.DrawLine(pen, (float)(DisplayRectangle.Left), (float)DisplayRectangle.Top + topBorder,
-                                goalRenderPointOuter.X + topBorder, goalRenderPointOuter.Y + topBorder);
+                            e.Graphics.DrawLine(pen, DisplayRectangle.Left, DisplayRectangle.Top,
+                                goalRenderPointOuter.X, goalRenderPointOuter.Y);
 
-                            e.Graphics.DrawLine(pen, goalRenderPointOuter.X + topBorder, goalRenderPointOuter.Y + topBorder, 
-                                (float)(DisplayRectangle.Left),
-                                (float)(DisplayRectangle.Top + DisplayRectangle.Height));
+                            e.Graphics.DrawLine(pen, goalRenderPointOuter.X, goalRenderPointOuter.Y, 
+                                DisplayRectangle.Left,
+                                DisplayRectangle.Top + DisplayRectangle.Height);
 
                             // This is the base edge along the left side, drawn last to close the
                             // outline.
@@ -276,13 +275,13 @@ namespace Velbetia.Games.Ludo.Forms.Client
                             goalRenderPointOuter = new System.Drawing.PointF(DisplayRectangle.Left + DisplayRectangle.Width/2f,
                                 DisplayRectangle.Top + DisplayRectangle.Height);
 
-                            e.Graphics.DrawLine(pen, (float)(DisplayRectangle.Left + DisplayRectangle.Width),
-                                (float)(DisplayRectangle.Top),
+                            e.Graphics.DrawLine(pen, DisplayRectangle.Left + DisplayRectangle.Width,
+                                DisplayRectangle.Top,
                                 goalRenderPointOuter.X, goalRenderPointOuter.Y);
 
                             e.Graphics.DrawLine(pen, goalRenderPointOuter.X, goalRenderPointOuter.Y,
-                                 (float)(DisplayRectangle.Left),
-                                (float)(DisplayRectangle.Top));
+                                 DisplayRectangle.Left,
+                                DisplayRectangle.Top);
 
                             e.Graphics.DrawLine(pen, DisplayRectangle.Left, DisplayRectangle.Top, DisplayRectangle.Left + DisplayRectangle.Width, DisplayRectangle.Top);
 
@@ -292,13 +291,13 @@ namespace Velbetia.Games.Ludo.Forms.Client
                             goalRenderPointOuter = new System.Drawing.PointF(DisplayRectangle.Left,
                                 DisplayRectangle.Top + DisplayRectangle.Height / 2f);
 
-                            e.Graphics.DrawLine(pen, (float)(DisplayRectangle.Left + DisplayRectangle.Width), (float)DisplayRectangle.Top + DisplayRectangle.Height, 
+                            e.Graphics.DrawLine(pen, DisplayRectangle.Left + DisplayRectangle.Width, DisplayRectangle.Top + DisplayRectangle.Height, 
                                 goalRenderPointOuter.X,
                                 goalRenderPointOuter.Y);
 
                             e.Graphics.DrawLine(pen, goalRenderPointOuter.X,goalRenderPointOuter.Y,
-                                (float)(DisplayRectangle.Left + DisplayRectangle.Width),
-                                (float)(DisplayRectangle.Top));
+                                DisplayRectangle.Left + DisplayRectangle.Width,
+                                DisplayRectangle.Top);
 
                             e.Graphics.DrawLine(pen, DisplayRectangle.Left + DisplayRectangle.Width, DisplayRectangle.Top, DisplayRectangle.Left + DisplayRectangle.Width, DisplayRectangle.Top + DisplayRectangle.Height);
 
@@ -306,20 +305,20 @@ namespace Velbetia.Games.Ludo.Forms.Client
 
                         case PlacementEnum.South:
                             goalRenderPointOuter = new System.Drawing.PointF(DisplayRectangle.Left + DisplayRectangle.Width/2f,
-                                (float)(DisplayRectangle.Top));
+                                DisplayRectangle.Top);
 
-                            e.Graphics.DrawLine(pen, (float)(DisplayRectangle.Left),
+                            e.Graphics.DrawLine(pen, DisplayRectangle.Left,
                                 DisplayRectangle.Top + DisplayRectangle.Height,
                                 goalRenderPointOuter.X, goalRenderPointOuter.Y);
 
                             e.Graphics.DrawLine(pen, goalRenderPointOuter.X, goalRenderPointOuter.Y, 
-                                (float)DisplayRectangle.Left + DisplayRectangle.Width, 
-                                (float)(DisplayRectangle.Top + DisplayRectangle.Height));
+                                DisplayRectangle.Left + DisplayRectangle.Width, 
+                                DisplayRectangle.Top + DisplayRectangle.Height);
 
                             e.Graphics.DrawLine(pen, DisplayRectangle.Left + DisplayRectangle.Width, 
-                                (float)(DisplayRectangle.Top + DisplayRectangle.Height),
+                                DisplayRectangle.Top + DisplayRectangle.Height,
                                 DisplayRectangle.Left,
-                                (float)(DisplayRectangle.Top + DisplayRectangle.Height));
+                                DisplayRectangle.Top + DisplayRectangle.Height);
 
                             break;
                         }
