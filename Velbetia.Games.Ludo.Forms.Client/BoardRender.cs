@@ -23,7 +23,6 @@ namespace Velbetia.Games.Ludo.Forms.Client
         /// Stored only for callers; nothing in this class reads it.
         /// </summary>
         private float _dotSize = 4;        
-        private int _posOffset = 2;
         private Color _foreColor = Color.Yellow;
 
         public float DotSize
@@ -82,15 +81,6 @@ namespace Velbetia.Games.Ludo.Forms.Client
                 throw new ArgumentNullException("e");
             }
 
-            // there is three sides that has a boarder.
-            float topBottom = _posOffset + Padding.Top + Border.Top;
-            // The inner rectangle is computed from the border and padding but is never used after
-            // this point.
-            float left = DisplayRectangle.Left + Padding.Left + _posOffset;
-            float top = DisplayRectangle.Top + _posOffset + Padding.Top + Border.Top;
-            float leftRight = _posOffset + Padding.Right + Border.Right;
-            float bottom = _posOffset + Padding.Bottom + Border.Bottom;
-            RectangleF squareBounds = new RectangleF(left, top, DisplayRectangle.Width - (left + leftRight), DisplayRectangle.Height - (topBottom + bottom));
             // Nothing is drawn when the board has zero or negative size.
             if (DisplayRectangle.Height > 0 && DisplayRectangle.Width > 0)
             {

@@ -139,8 +139,6 @@ namespace Velbetia.Games.Ludo.Forms.Client
                 }
             }
 
-        private int _posOffset = 0;
-
         System.Drawing.Color _adjustedBorderColorTop;
 
 		/// <exception cref="System.ArgumentNullException">@e is null.</exception>

@@ -20,7 +20,6 @@ namespace Velbetia.Games.Ludo.Forms.Client
         /// DisplayRectangle that rendering uses.
         /// </summary>
         private RectangleF _houseBounds;
-        private int _posOffset = 2;
         private Color _gradientWhiteHighColor;
         private HouseRender _whiteRender;
         /// <summary>
@@ -109,15 +108,6 @@ namespace Velbetia.Games.Ludo.Forms.Client
                 throw new ArgumentNullException("e");
             }
 
-            // there is three sides that has a boarder.
-            float topBottom = _posOffset + Padding.Top + Border.Top;
-            // The inner rectangle computed here is only held in a local; drawing goes through
-            // base.Render and the inner render.
-            float left = DisplayRectangle.Left + Padding.Left + _posOffset;
-            float top = DisplayRectangle.Top + _posOffset + Padding.Top + Border.Top;
-            float leftRight = _posOffset + Padding.Right + Border.Right;
-            float bottom = _posOffset + Padding.Bottom + Border.Bottom;
-            RectangleF houseBounds = new RectangleF(left, top, DisplayRectangle.Width - (left + leftRight), DisplayRectangle.Height - (topBottom + bottom));
             // A zero-sized or negative rectangle draws nothing, including the white inner area.
             if (DisplayRectangle.Height > 0 && DisplayRectangle.Width > 0)
             {

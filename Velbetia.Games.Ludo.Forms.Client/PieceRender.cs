@@ -51,7 +51,6 @@ namespace Velbetia.Games.Ludo.Forms.Client
 		private Border _border;
 		private Color _adjustedBorderColorTop;
 		private IBoard _board;
-		private int _posOffset = 0;
 		
 		/// <summary>
 		/// Gets or sets the border.
@@ -129,8 +128,6 @@ namespace Velbetia.Games.Ludo.Forms.Client
             {
                 throw new ArgumentNullException("e");
             }
-            RectangleF pieceBounds = new RectangleF(DisplayRectangle.Left, DisplayRectangle.Top, DisplayRectangle.Width, DisplayRectangle.Height);
-            PointF pointForString = new PointF(0, 0);
             if (DisplayRectangle.Height > 0 && DisplayRectangle.Width > 0)
             {                            	
             	// The brush is created again on every paint so it follows the current bounds and
